@@ -331,7 +331,7 @@ namespace SolriNex
 										private void SetAllLicenses()
 		{
 			string text = string.Empty;
-			// This instance uses the folder from Utils.GetFolderTrustedStorage, not the
+			// This instance uses the folder from Utils.GetFolderTrustedStorage, the same
 			// LocalApplicationData subfolder the button handlers build. It is disposed in the
 			// finally even when trusted storage fails to load.
 			ILicensing licensing = SolriNex.m_licensing = LicensingFactory.GetLicensing(IdentityData.IdentityClientPrinefen.IdentityData, Utils.GetFolderTrustedStorage());
