@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
 using FlxDotNetClient;
@@ -18,8 +17,7 @@ namespace SolriNex
 	/// </summary>
 	public class SolriNex : Form
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
-										static SolriNex()
+		static SolriNex()
 		{
 			SolriNex.serverUrl = "http://licensing.example";
 			SolriNex.processingCapabilityResponse = "processing the capability response";
@@ -31,13 +29,11 @@ namespace SolriNex
 			// desired features.
 			SolriNex._collectionToReset = null;
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
-										public SolriNex()
+		public SolriNex()
 		{
 			this.InitializeComponent();
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
-										private void buttonActivate_Click(object sender, EventArgs e)
+		private void buttonActivate_Click(object sender, EventArgs e)
 		{
 			string text = string.Empty;
 			// An empty code does nothing; the button is normally disabled then anyway.
@@ -80,8 +76,7 @@ namespace SolriNex
 			// the current storage. It does not run on the early return at the storage error.
 			this.SetAllLicenses();
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
-										private void buttonRelease_Click(object sender, EventArgs e)
+		private void buttonRelease_Click(object sender, EventArgs e)
 		{
 			string text = string.Empty;
 			// With a code entered, Release only refreshes the list. Returning licenses happens
@@ -146,8 +141,7 @@ namespace SolriNex
 				this.SetAllLicenses();
 			}
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
-										private void buttonCheckOnServer_Click(object sender, EventArgs e)
+		private void buttonCheckOnServer_Click(object sender, EventArgs e)
 		{
 			string text = string.Empty;
 			try
@@ -186,16 +180,14 @@ namespace SolriNex
 			SolriNex._hideMessagesBox = false;
 			this.SetAllLicenses();
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
-										private void textActivationCode_TextChanged(object sender, EventArgs e)
+		private void textActivationCode_TextChanged(object sender, EventArgs e)
 		{
 			// Exactly one of Activate and Release is enabled: Activate needs a code, Release needs
 			// an empty box.
 			this.buttonActivate.Enabled = !string.IsNullOrEmpty(this.textActivationCode.Text);
 			this.buttonRelease.Enabled = string.IsNullOrEmpty(this.textActivationCode.Text);
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
-										private void SolriNex_Load(object sender, EventArgs e)
+		private void SolriNex_Load(object sender, EventArgs e)
 		{
 			// Created on load so later licensing calls on this folder find it present.
 			string folderTrustedStorage = Utils.GetFolderTrustedStorage();
@@ -209,8 +201,7 @@ namespace SolriNex
 			this.txtSerialNumber.Text = Utils.GetSerialNumberString();
 			this.SetAllLicenses();
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
-										private static bool SendCapabilityRequest(string activationCode)
+		private static bool SendCapabilityRequest(string activationCode)
 		{
 			ICapabilityRequestOptions capabilityRequestOptions = SolriNex.GenerateRequestOptions(activationCode);
 			ICapabilityRequestData capabilityRequestData = SolriNex.m_licensing.LicenseManager.CreateCapabilityRequest(capabilityRequestOptions);
@@ -224,14 +215,12 @@ namespace SolriNex
 			// the reply bytes are dropped and false is returned.
 			return capabilityRequestOptions.Operation != CapabilityRequestOperation.Info && SolriNex.ProcessCapabilityResponse(array);
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
-										private static bool ProcessCapabilityResponse(byte[] binCapResponse)
+		private static bool ProcessCapabilityResponse(byte[] binCapResponse)
 		{
 			ICapabilityResponse response = SolriNex.m_licensing.LicenseManager.ProcessCapabilityResponse(binCapResponse);
 			return SolriNex.ShowCapabilityResponseDetails(response);
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
-										private static bool ShowCapabilityResponseDetails(ICapabilityResponse response)
+		private static bool ShowCapabilityResponseDetails(ICapabilityResponse response)
 		{
 			if (SolriNex._hideMessagesBox)
 			{
@@ -252,8 +241,7 @@ namespace SolriNex
 			// first.
 			return response.Status.Count == 0;
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
-										private static ICapabilityRequestOptions GenerateRequestOptions(string activationCode)
+		private static ICapabilityRequestOptions GenerateRequestOptions(string activationCode)
 		{
 			ICapabilityRequestOptions capabilityRequestOptions = SolriNex.m_licensing.LicenseManager.CreateCapabilityRequestOptions();
 			if (string.IsNullOrEmpty(activationCode))
@@ -281,8 +269,7 @@ namespace SolriNex
 			capabilityRequestOptions.ForceResponse = new bool?(true);
 			return capabilityRequestOptions;
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
-										private static void HandleException(Exception exc)
+		private static void HandleException(Exception exc)
 		{
 			StringBuilder stringBuilder = new StringBuilder();
 			stringBuilder.AppendLine(string.Format(kgbOBx7BanbFa22Hp9.ol99ukmDA(574), exc.GetType()));
@@ -317,8 +304,7 @@ namespace SolriNex
 			}
 			MessageBox.Show(stringBuilder.ToString(), kgbOBx7BanbFa22Hp9.ol99ukmDA(536), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
-										private void SetHostID()
+		private void SetHostID()
 		{
 			// Called right after an instance is created, so the custom host id is set before
 			// trusted storage is loaded.
@@ -327,8 +313,7 @@ namespace SolriNex
 				SolriNex.m_licensing.CustomHostId = Utils.GetSerialNumberString();
 			}
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
-										private void SetAllLicenses()
+		private void SetAllLicenses()
 		{
 			string text = string.Empty;
 			// This instance uses the folder from Utils.GetFolderTrustedStorage, the same
@@ -363,8 +348,7 @@ namespace SolriNex
 				}
 			}
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
-										private void ShowAllLicenses(IFeatureCollection featureCollection)
+		private void ShowAllLicenses(IFeatureCollection featureCollection)
 		{
 			this.txtLicenses.Clear();
 			int num = 0;
@@ -383,8 +367,7 @@ namespace SolriNex
 			}
 			this.txtLicenses.Lines = lines;
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
-										private string GetDescription(string name)
+		private string GetDescription(string name)
 		{
 			if (name == kgbOBx7BanbFa22Hp9.ol99ukmDA(902))
 			{
@@ -480,8 +463,7 @@ namespace SolriNex
 			}
 			return kgbOBx7BanbFa22Hp9.ol99ukmDA(2708);
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
-										protected override void Dispose(bool disposing)
+		protected override void Dispose(bool disposing)
 		{
 			if (disposing && this.components != null)
 			{
@@ -489,8 +471,7 @@ namespace SolriNex
 			}
 			base.Dispose(disposing);
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
-										private void InitializeComponent()
+		private void InitializeComponent()
 		{
 			this.label1 = new Label();
 			this.textActivationCode = new TextBox();
