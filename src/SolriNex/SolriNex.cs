@@ -43,13 +43,7 @@ namespace SolriNex
 			}
 			try
 			{
-				string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-				string text2 = string.Concat(new string[]
-				{
-					folderPath,
-					Path.DirectorySeparatorChar.ToString(),
-					kgbOBx7BanbFa22Hp9.ol99ukmDA(0)
-				});
+				string text2 = Utils.GetFolderTrustedStorage();
 				Directory.CreateDirectory(text2);
 				// The using disposes the instance stored in the static field but leaves the field
 				// pointing at it. SetAllLicenses, called after the block, replaces it with a fresh
@@ -89,13 +83,7 @@ namespace SolriNex
 			{
 				try
 				{
-					string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-					string text2 = string.Concat(new string[]
-					{
-						folderPath,
-						Path.DirectorySeparatorChar.ToString(),
-						kgbOBx7BanbFa22Hp9.ol99ukmDA(0)
-					});
+					string text2 = Utils.GetFolderTrustedStorage();
 					Directory.CreateDirectory(text2);
 					using (SolriNex.m_licensing = LicensingFactory.GetLicensing(IdentityData.IdentityClientPrinefen.IdentityData, text2))
 					{
@@ -146,13 +134,7 @@ namespace SolriNex
 			string text = string.Empty;
 			try
 			{
-				string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-				string text2 = string.Concat(new string[]
-				{
-					folderPath,
-					Path.DirectorySeparatorChar.ToString(),
-					kgbOBx7BanbFa22Hp9.ol99ukmDA(0)
-				});
+				string text2 = Utils.GetFolderTrustedStorage();
 				Directory.CreateDirectory(text2);
 				using (SolriNex.m_licensing = LicensingFactory.GetLicensing(IdentityData.IdentityClientPrinefen.IdentityData, text2))
 				{
@@ -228,13 +210,9 @@ namespace SolriNex
 			}
 			if (response.Status.Count > 0)
 			{
-				using (IEnumerator<IResponseStatus> enumerator = response.Status.GetEnumerator())
+				foreach (IResponseStatus responseStatus in response.Status)
 				{
-					while (enumerator.MoveNext())
-					{
-						IResponseStatus responseStatus = enumerator.Current;
-						MessageBox.Show(string.Format(kgbOBx7BanbFa22Hp9.ol99ukmDA(488), responseStatus.CodeDescription), kgbOBx7BanbFa22Hp9.ol99ukmDA(536), MessageBoxButtons.OK, MessageBoxIcon.Hand);
-					}
+					MessageBox.Show(string.Format(kgbOBx7BanbFa22Hp9.ol99ukmDA(488), responseStatus.CodeDescription), kgbOBx7BanbFa22Hp9.ol99ukmDA(536), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
 			}
 			// True only when the server sent no status entries. Each entry gets its own error box
@@ -266,7 +244,7 @@ namespace SolriNex
 			}
 			// Set on every request, so there is always a reply for ProcessCapabilityResponse to
 			// read.
-			capabilityRequestOptions.ForceResponse = new bool?(true);
+			capabilityRequestOptions.ForceResponse = true;
 			return capabilityRequestOptions;
 		}
 		private static void HandleException(Exception exc)
@@ -278,11 +256,10 @@ namespace SolriNex
 			PublicLicensingException ex = exc as PublicLicensingException;
 			if (ex != null)
 			{
-				ErrorCode errorCode = ex.ErrorCode;
 				// The four intervention failures are reported as errors while processing the
 				// capability response. FeatureNotFound adds currentFeature, which is empty unless
 				// set elsewhere.
-				switch (errorCode)
+				switch (ex.ErrorCode)
 				{
 				case ErrorCode.InterventionFailedLicenseNoLongerAvailable:
 				case ErrorCode.InterventionFailedConfirmationCodeRequired:
@@ -344,7 +321,7 @@ namespace SolriNex
 			{
 				if (licensing != null)
 				{
-					((IDisposable)licensing).Dispose();
+					licensing.Dispose();
 				}
 			}
 		}
@@ -355,15 +332,11 @@ namespace SolriNex
 			// Sized from Count. The loop writes one line per enumerated feature, so enumeration
 			// must not yield more than Count items.
 			string[] lines = new string[featureCollection.Count];
-			using (IEnumerator<IFeature> enumerator = featureCollection.GetEnumerator())
+			foreach (IFeature feature in featureCollection)
 			{
-				while (enumerator.MoveNext())
-				{
-					IFeature feature = enumerator.Current;
-					// A feature with no expiration gets a fixed text instead of a date.
-					string text = feature.Expiration.HasValue ? feature.Expiration.ToString() : kgbOBx7BanbFa22Hp9.ol99ukmDA(846);
-					lines[num++] = string.Format(kgbOBx7BanbFa22Hp9.ol99ukmDA(868), this.GetDescription(feature.Name), text);
-				}
+				// A feature with no expiration gets a fixed text instead of a date.
+				string text = feature.Expiration.HasValue ? feature.Expiration.ToString() : kgbOBx7BanbFa22Hp9.ol99ukmDA(846);
+				lines[num++] = string.Format(kgbOBx7BanbFa22Hp9.ol99ukmDA(868), this.GetDescription(feature.Name), text);
 			}
 			this.txtLicenses.Lines = lines;
 		}
