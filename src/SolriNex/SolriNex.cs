@@ -43,12 +43,12 @@ namespace SolriNex
 			}
 			try
 			{
-				string text2 = Utils.GetFolderTrustedStorage();
-				Directory.CreateDirectory(text2);
+				string folder = Utils.GetFolderTrustedStorage();
+				Directory.CreateDirectory(folder);
 				// The using disposes the instance stored in the static field but leaves the field
 				// pointing at it. SetAllLicenses, called after the block, replaces it with a fresh
 				// instance before anything else uses it.
-				using (SolriNex.m_licensing = LicensingFactory.GetLicensing(IdentityData.IdentityClientPrinefen.IdentityData, text2))
+				using (SolriNex.m_licensing = LicensingFactory.GetLicensing(IdentityData.IdentityClientPrinefen.IdentityData, folder))
 				{
 					this.SetHostID();
 					if (!Utils.AddTrustedStorage(SolriNex.m_licensing, ref text))
@@ -83,9 +83,9 @@ namespace SolriNex
 			{
 				try
 				{
-					string text2 = Utils.GetFolderTrustedStorage();
-					Directory.CreateDirectory(text2);
-					using (SolriNex.m_licensing = LicensingFactory.GetLicensing(IdentityData.IdentityClientPrinefen.IdentityData, text2))
+					string folder = Utils.GetFolderTrustedStorage();
+					Directory.CreateDirectory(folder);
+					using (SolriNex.m_licensing = LicensingFactory.GetLicensing(IdentityData.IdentityClientPrinefen.IdentityData, folder))
 					{
 						this.SetHostID();
 						if (!Utils.AddTrustedStorage(SolriNex.m_licensing, ref text))
@@ -134,9 +134,9 @@ namespace SolriNex
 			string text = string.Empty;
 			try
 			{
-				string text2 = Utils.GetFolderTrustedStorage();
-				Directory.CreateDirectory(text2);
-				using (SolriNex.m_licensing = LicensingFactory.GetLicensing(IdentityData.IdentityClientPrinefen.IdentityData, text2))
+				string folder = Utils.GetFolderTrustedStorage();
+				Directory.CreateDirectory(folder);
+				using (SolriNex.m_licensing = LicensingFactory.GetLicensing(IdentityData.IdentityClientPrinefen.IdentityData, folder))
 				{
 					this.SetHostID();
 					if (!Utils.AddTrustedStorage(SolriNex.m_licensing, ref text))
@@ -188,14 +188,14 @@ namespace SolriNex
 			ICapabilityRequestOptions capabilityRequestOptions = SolriNex.GenerateRequestOptions(activationCode);
 			ICapabilityRequestData capabilityRequestData = SolriNex.m_licensing.LicenseManager.CreateCapabilityRequest(capabilityRequestOptions);
 			byte[] bytes = capabilityRequestData.ToArray();
-			byte[] array = null;
+			byte[] response;
 			ICommClient commClient = CommFactory.Create(SolriNex.serverUrl);
-			commClient.SendBinaryMessage(bytes, out array);
+			commClient.SendBinaryMessage(bytes, out response);
 			// The && short-circuits, so a response is handled only when the operation is not Info.
 			// Options from GenerateRequestOptions are Info only if the library's default operation
 			// is Info, since AddOrUpdate is set only when a reset snapshot exists. In that case
 			// the reply bytes are dropped and false is returned.
-			return capabilityRequestOptions.Operation != CapabilityRequestOperation.Info && SolriNex.ProcessCapabilityResponse(array);
+			return capabilityRequestOptions.Operation != CapabilityRequestOperation.Info && SolriNex.ProcessCapabilityResponse(response);
 		}
 		private static bool ProcessCapabilityResponse(byte[] binCapResponse)
 		{
@@ -328,7 +328,7 @@ namespace SolriNex
 		private void ShowAllLicenses(IFeatureCollection featureCollection)
 		{
 			this.txtLicenses.Clear();
-			int num = 0;
+			int index = 0;
 			// Sized from Count. The loop writes one line per enumerated feature, so enumeration
 			// must not yield more than Count items.
 			string[] lines = new string[featureCollection.Count];
@@ -336,7 +336,7 @@ namespace SolriNex
 			{
 				// A feature with no expiration gets a fixed text instead of a date.
 				string text = feature.Expiration.HasValue ? feature.Expiration.ToString() : kgbOBx7BanbFa22Hp9.ol99ukmDA(846);
-				lines[num++] = string.Format(kgbOBx7BanbFa22Hp9.ol99ukmDA(868), this.GetDescription(feature.Name), text);
+				lines[index++] = string.Format(kgbOBx7BanbFa22Hp9.ol99ukmDA(868), this.GetDescription(feature.Name), text);
 			}
 			this.txtLicenses.Lines = lines;
 		}
