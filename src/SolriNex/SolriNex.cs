@@ -294,7 +294,7 @@ namespace SolriNex
 		{
 			string text = string.Empty;
 			// This instance uses the folder from Utils.GetFolderTrustedStorage, the same
-			// LocalApplicationData subfolder the button handlers build. It is disposed in the
+			// LocalApplicationData subfolder the button handlers use. It is disposed in the
 			// finally even when trusted storage fails to load.
 			ILicensing licensing = SolriNex.m_licensing = LicensingFactory.GetLicensing(IdentityData.IdentityClientPrinefen.IdentityData, Utils.GetFolderTrustedStorage());
 			try

@@ -13,10 +13,10 @@ namespace SolriNex
 	/// </summary>
 	internal static class Utils
 	{
-		// The folder the button handlers build, so the list shows what their requests stored.
+		// The LocalApplicationData subfolder that the button handlers and the licence list share.
 		internal static string GetFolderTrustedStorage()
 		{
-			return Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + Path.DirectorySeparatorChar.ToString() + kgbOBx7BanbFa22Hp9.ol99ukmDA(0);
+			return Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + Path.DirectorySeparatorChar + kgbOBx7BanbFa22Hp9.ol99ukmDA(0);
 		}
 		// The physical address of the first network interface that is up and not loopback, as hex;
 		// empty where there is none.
